@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class MainMenuMusic : MonoBehaviour
+{
+	public GUITexture Sound;
+	public Texture2D[] Sound_tex;
+	public AudioClip click;
+	public GUIText Drift;
+	public GUIText Score;
+
+	public virtual void Awake()
+	{
+		if (PlayerPrefs.GetInt("Music"
+					, 1) == 1) {
+			this.Sound.texture = (Texture)this.Sound_tex[0];
+			this.audio.Play();
+		} else {
+			this.Sound.texture = (Texture)this.Sound_tex[2];
+			this.audio.Stop();
+		}
+		this.Score.text = RuntimeServices.op_Addition(string.Empty
+				, PlayerPrefs.GetInt("Score"
+					, 0));
+		this.Drift.text = RuntimeServices.op_Addition(string.Empty
+				, PlayerPrefs.GetInt("Drift"
+					, 0));
+	}
+
+	public virtual void Update()
+	{
+		if (Input.touchCount > 0) {
+			int i = 0;
+			Touch[] touches = Input.touches;
+			for (int count = touches.Length; i < count; i++) {
+				if (touches[i].phase == TouchPhase.Began) {
+					if (this.Sound.HitTest((Vector3)touches[i].position)
+							) {
+						if (PlayerPrefs.GetInt("Music"
+									, 1) == 1) {
+							this.Sound.texture = (Texture)this.Sound_tex[1];
+						} else {
+							this.Sound.texture = (Texture)this.Sound_tex[3];
+						}
+					}
+				} else {
+					if (touches[i].phase == TouchPhase.Ended) {
+						if (this.Sound.HitTest((Vector3)touches[i].position)
+								) {
+							this.OnActionUp();
+						}
+						if (PlayerPrefs.GetInt("Music"
+									, 1) == 1) {
+							this.Sound.texture = (Texture)this.Sound_tex[0];
+						} else {
+							this.Sound.texture = (Texture)this.Sound_tex[2];
+						}
+					}
+				}
+			}
+		}
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			Application.Quit();
+		}
+		return;
+	}
+
+	public virtual void OnActionUp()
+	{
+		if (PlayerPrefs.GetInt("Music"
+					, 1) == 1) {
+			PlayerPrefs.SetInt("Music"
+					, 0);
+			this.audio.Stop();
+		} else {
+			PlayerPrefs.SetInt("Music"
+					, 1);
+			this.audio.Play();
+		}
+		return;
+	}
+
+}
