@@ -15,10 +15,10 @@ public class MainMenuMusic : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("Music"
 					, 1) == 1) {
-			this.Sound.texture = (Texture)this.Sound_tex[0];
+			this.Sound.texture = this.Sound_tex[0];
 			this.audio.Play();
 		} else {
-			this.Sound.texture = (Texture)this.Sound_tex[2];
+			this.Sound.texture = this.Sound_tex[2];
 			this.audio.Stop();
 		}
 		this.Score.text = RuntimeServices.op_Addition(string.Empty
@@ -40,9 +40,9 @@ public class MainMenuMusic : MonoBehaviour
 							) {
 						if (PlayerPrefs.GetInt("Music"
 									, 1) == 1) {
-							this.Sound.texture = (Texture)this.Sound_tex[1];
+							this.Sound.texture = this.Sound_tex[1];
 						} else {
-							this.Sound.texture = (Texture)this.Sound_tex[3];
+							this.Sound.texture = this.Sound_tex[3];
 						}
 					}
 				} else {
@@ -53,9 +53,9 @@ public class MainMenuMusic : MonoBehaviour
 						}
 						if (PlayerPrefs.GetInt("Music"
 									, 1) == 1) {
-							this.Sound.texture = (Texture)this.Sound_tex[0];
+							this.Sound.texture = this.Sound_tex[0];
 						} else {
-							this.Sound.texture = (Texture)this.Sound_tex[2];
+							this.Sound.texture = this.Sound_tex[2];
 						}
 					}
 				}

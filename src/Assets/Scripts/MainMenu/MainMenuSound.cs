@@ -12,9 +12,9 @@ public class MainMenuSound : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("Sound"
 					, 1) == 1) {
-			this.Sound.texture = (Texture)this.Sound_tex[0];
+			this.Sound.texture = this.Sound_tex[0];
 		} else {
-			this.Sound.texture = (Texture)this.Sound_tex[2];
+			this.Sound.texture = this.Sound_tex[2];
 			this.audio.Stop();
 		}
 	}
@@ -30,9 +30,9 @@ public class MainMenuSound : MonoBehaviour
 							) {
 						if (PlayerPrefs.GetInt("Sound"
 									, 1) == 1) {
-							this.Sound.texture = (Texture)this.Sound_tex[1];
+							this.Sound.texture = this.Sound_tex[1];
 						} else {
-							this.Sound.texture = (Texture)this.Sound_tex[3];
+							this.Sound.texture = this.Sound_tex[3];
 						}
 					}
 				} else {
@@ -43,9 +43,9 @@ public class MainMenuSound : MonoBehaviour
 						}
 						if (PlayerPrefs.GetInt("Sound"
 									, 1) == 1) {
-							this.Sound.texture = (Texture)this.Sound_tex[0];
+							this.Sound.texture = this.Sound_tex[0];
 						} else {
-							this.Sound.texture = (Texture)this.Sound_tex[2];
+							this.Sound.texture = this.Sound_tex[2];
 						}
 					}
 				}

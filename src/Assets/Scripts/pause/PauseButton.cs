@@ -17,11 +17,11 @@ public class PauseButton : MonoBehaviour
 			for (int count = touches.Length; i < count; i++) {
 				if (touches[i].phase == TouchPhase.Began && this.pausebutton.HitTest((Vector3)touches[i].position)
 						) {
-					this.pausebutton.texture = (Texture)this.pausebutton_tex[1];
+					this.pausebutton.texture = this.pausebutton_tex[1];
 					this.onActionUp();
 				}
 				if (touches[i].phase == TouchPhase.Ended) {
-					this.pausebutton.texture = (Texture)this.pausebutton_tex[0];
+					this.pausebutton.texture = this.pausebutton_tex[0];
 				}
 			}
 		}

@@ -36,11 +36,11 @@ public class pauseMenu : MonoBehaviour
 			for (int count = touches.Length; i < count; i++) {
 				if (touches[i].phase == TouchPhase.Began && this.replay.HitTest((Vector3)touches[i].position)
 						) {
-					this.replay.texture = (Texture)this.replay_tex[1];
+					this.replay.texture = this.replay_tex[1];
 					this.OnActionUp();
 				}
 				if (touches[i].phase == TouchPhase.Ended) {
-					this.replay.texture = (Texture)this.replay_tex[0];
+					this.replay.texture = this.replay_tex[0];
 				}
 			}
 		}
