@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class MainMenuMusic : MonoBehaviour
@@ -21,12 +20,10 @@ public class MainMenuMusic : MonoBehaviour
 			this.Sound.texture = this.Sound_tex[2];
 			this.audio.Stop();
 		}
-		this.Score.text = RuntimeServices.op_Addition(string.Empty
-				, PlayerPrefs.GetInt("Score"
-					, 0));
-		this.Drift.text = RuntimeServices.op_Addition(string.Empty
-				, PlayerPrefs.GetInt("Drift"
-					, 0));
+		this.Score.text = PlayerPrefs.GetInt("Score"
+				, 0).ToString();
+		this.Drift.text = PlayerPrefs.GetInt("Drift"
+				, 0).ToString();
 	}
 
 	public virtual void Update()
