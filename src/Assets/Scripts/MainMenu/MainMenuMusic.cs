@@ -61,7 +61,6 @@ public class MainMenuMusic : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			Application.Quit();
 		}
-		return;
 	}
 
 	public virtual void OnActionUp()
@@ -76,7 +75,6 @@ public class MainMenuMusic : MonoBehaviour
 					, 1);
 			this.audio.Play();
 		}
-		return;
 	}
 
 }
